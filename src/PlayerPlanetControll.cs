@@ -160,6 +160,8 @@ public class PlayerPlanetControll : MonoBehaviour {
             HardEnemyKills = PlayerPrefs.GetInt("HEnemyK");
 
 			Skills();
+			longMeter = 0;
+			curStars = 0;
 			magniteActive = 0;
 			controlPoleta = false;
 			patroni = maxPatroni;
@@ -310,7 +312,17 @@ public class PlayerPlanetControll : MonoBehaviour {
 		}
 		
 		/// <summary>
-		/// Flight only happens in play mode. With oxygen left, holding the control lifts the player
+		/// Sent by GUIButtonsTouch: 1 for a touch on the up button holds the flight control, and no
+		/// value releases it.
+		/// </summary>
+		void JetpackControl(int press)
+		{
+			controlPoleta = press == 1;
+		}
+		
+		/// <summary>
+		/// Flight only happens in play mode. With oxygen left, holding the control (or the Android up
+		/// button) lifts the player
 		/// at upper units per second, and otherwise the player falls at downer. With no oxygen, the
 		/// player always falls and the jetpack stops emitting.
 		/// </summary>
@@ -320,7 +332,7 @@ public class PlayerPlanetControll : MonoBehaviour {
 			{
 				if( oxygen > 0)
 			{
-				if(controlPoleta)
+				if(controlPoleta || androidButtonUpPress)
 				{
 					if(!dead)
 					{
@@ -602,11 +614,9 @@ public class PlayerPlanetControll : MonoBehaviour {
 				if(!PlayerPrefs.HasKey("boolLevel_0"))
 				{
 					
-					// This writes the value read at the top of the method plus one. If several
-					// levels are crossed in one frame, each branch writes the same pointsLevels+1,
-					// so the total only rises by one that frame. The rest come on later frames,
-					// because the per-level keys of the levels already granted are set by then.
-					PlayerPrefs.SetInt("SkillPoints",(pointsLevels+1));
+					// Each level reached adds one point, also when several are crossed in one
+					// frame.
+					PlayerPrefs.SetInt("SkillPoints",(++pointsLevels));
 					PlayerPrefs.SetInt("boolLevel_0", 1);
 				}
 
@@ -619,7 +629,7 @@ public class PlayerPlanetControll : MonoBehaviour {
 				fixPlayerExpirience = 500;
 				if(!PlayerPrefs.HasKey("boolLevel_1"))
 				{
-					PlayerPrefs.SetInt("SkillPoints",(pointsLevels+1));
+					PlayerPrefs.SetInt("SkillPoints",(++pointsLevels));
 					PlayerPrefs.SetInt("boolLevel_1", 1);
 				}
 
@@ -632,7 +642,7 @@ public class PlayerPlanetControll : MonoBehaviour {
 				fixPlayerExpirience = 1200;
 				if(!PlayerPrefs.HasKey("boolLevel_2"))
 				{
-					PlayerPrefs.SetInt("SkillPoints",(pointsLevels+1));
+					PlayerPrefs.SetInt("SkillPoints",(++pointsLevels));
 					PlayerPrefs.SetInt("boolLevel_2", 1);
 				}
 
@@ -645,7 +655,7 @@ public class PlayerPlanetControll : MonoBehaviour {
 				fixPlayerExpirience = 3100;
 				if(!PlayerPrefs.HasKey("boolLevel_3"))
 				{
-					PlayerPrefs.SetInt("SkillPoints",(pointsLevels+1));
+					PlayerPrefs.SetInt("SkillPoints",(++pointsLevels));
 					PlayerPrefs.SetInt("boolLevel_3", 1);
 				}
 				
@@ -658,7 +668,7 @@ public class PlayerPlanetControll : MonoBehaviour {
 				fixPlayerExpirience = 5400;
 				if(!PlayerPrefs.HasKey("boolLevel_4"))
 				{
-					PlayerPrefs.SetInt("SkillPoints",(pointsLevels+1));
+					PlayerPrefs.SetInt("SkillPoints",(++pointsLevels));
 					PlayerPrefs.SetInt("boolLevel_4", 1);
 				}
 
@@ -671,7 +681,7 @@ public class PlayerPlanetControll : MonoBehaviour {
 				fixPlayerExpirience = 9100;
 				if(!PlayerPrefs.HasKey("boolLevel_5"))
 				{
-					PlayerPrefs.SetInt("SkillPoints",(pointsLevels+1));
+					PlayerPrefs.SetInt("SkillPoints",(++pointsLevels));
 					PlayerPrefs.SetInt("boolLevel_5", 1);
 				}
 
@@ -684,7 +694,7 @@ public class PlayerPlanetControll : MonoBehaviour {
 				fixPlayerExpirience = 13300;
 				if(!PlayerPrefs.HasKey("boolLevel_6"))
 				{
-					PlayerPrefs.SetInt("SkillPoints",(pointsLevels+1));
+					PlayerPrefs.SetInt("SkillPoints",(++pointsLevels));
 					PlayerPrefs.SetInt("boolLevel_6", 1);
 				}
 				
@@ -697,7 +707,7 @@ public class PlayerPlanetControll : MonoBehaviour {
 				fixPlayerExpirience = 18100;
 				if(!PlayerPrefs.HasKey("boolLevel_7"))
 				{
-					PlayerPrefs.SetInt("SkillPoints",(pointsLevels+1));
+					PlayerPrefs.SetInt("SkillPoints",(++pointsLevels));
 					PlayerPrefs.SetInt("boolLevel_7", 1);
 				}
 
@@ -710,7 +720,7 @@ public class PlayerPlanetControll : MonoBehaviour {
 				fixPlayerExpirience = 22500;
 				if(!PlayerPrefs.HasKey("boolLevel_8"))
 				{
-					PlayerPrefs.SetInt("SkillPoints",(pointsLevels+1));
+					PlayerPrefs.SetInt("SkillPoints",(++pointsLevels));
 					PlayerPrefs.SetInt("boolLevel_8", 1);
 				}
 
@@ -723,7 +733,7 @@ public class PlayerPlanetControll : MonoBehaviour {
 				fixPlayerExpirience = 27700;
 				if(!PlayerPrefs.HasKey("boolLevel_9"))
 				{
-					PlayerPrefs.SetInt("SkillPoints",(pointsLevels+1));
+					PlayerPrefs.SetInt("SkillPoints",(++pointsLevels));
 					PlayerPrefs.SetInt("boolLevel_9", 1);
 				}
 
@@ -736,7 +746,7 @@ public class PlayerPlanetControll : MonoBehaviour {
 				fixPlayerExpirience = 33900;
 				if(!PlayerPrefs.HasKey("boolLevel_10"))
 				{
-					PlayerPrefs.SetInt("SkillPoints",(pointsLevels+1));
+					PlayerPrefs.SetInt("SkillPoints",(++pointsLevels));
 					PlayerPrefs.SetInt("boolLevel_10", 1);
 				}
 
@@ -749,7 +759,7 @@ public class PlayerPlanetControll : MonoBehaviour {
 				fixPlayerExpirience = 41200;
 				if(!PlayerPrefs.HasKey("boolLevel_11"))
 				{
-					PlayerPrefs.SetInt("SkillPoints",(pointsLevels+1));
+					PlayerPrefs.SetInt("SkillPoints",(++pointsLevels));
 					PlayerPrefs.SetInt("boolLevel_11", 1);
 				}
 
@@ -763,7 +773,7 @@ public class PlayerPlanetControll : MonoBehaviour {
 				fixPlayerExpirience = 49800;
 				if(!PlayerPrefs.HasKey("boolLevel_12"))
 				{
-					PlayerPrefs.SetInt("SkillPoints",(pointsLevels+1));
+					PlayerPrefs.SetInt("SkillPoints",(++pointsLevels));
 					PlayerPrefs.SetInt("boolLevel_12", 1);
 				}
 				
@@ -776,7 +786,7 @@ public class PlayerPlanetControll : MonoBehaviour {
 				fixPlayerExpirience = 59900;
 				if(!PlayerPrefs.HasKey("boolLevel_13"))
 				{
-					PlayerPrefs.SetInt("SkillPoints",(pointsLevels+1));
+					PlayerPrefs.SetInt("SkillPoints",(++pointsLevels));
 					PlayerPrefs.SetInt("boolLevel_13", 1);
 				}
 				
@@ -789,7 +799,7 @@ public class PlayerPlanetControll : MonoBehaviour {
 				fixPlayerExpirience = 71900;
 				if(!PlayerPrefs.HasKey("boolLevel_14"))
 				{
-					PlayerPrefs.SetInt("SkillPoints",(pointsLevels+1));
+					PlayerPrefs.SetInt("SkillPoints",(++pointsLevels));
 					PlayerPrefs.SetInt("boolLevel_14", 1);
 				}
 				
@@ -802,7 +812,7 @@ public class PlayerPlanetControll : MonoBehaviour {
 				fixPlayerExpirience = 86000;
 				if(!PlayerPrefs.HasKey("boolLevel_15"))
 				{
-					PlayerPrefs.SetInt("SkillPoints",(pointsLevels+1));
+					PlayerPrefs.SetInt("SkillPoints",(++pointsLevels));
 					PlayerPrefs.SetInt("boolLevel_15", 1);
 				}
 				
@@ -815,7 +825,7 @@ public class PlayerPlanetControll : MonoBehaviour {
 				fixPlayerExpirience = 102700;
 				if(!PlayerPrefs.HasKey("boolLevel_16"))
 				{
-					PlayerPrefs.SetInt("SkillPoints",(pointsLevels+1));
+					PlayerPrefs.SetInt("SkillPoints",(++pointsLevels));
 					PlayerPrefs.SetInt("boolLevel_16", 1);
 				}
 				
@@ -828,7 +838,7 @@ public class PlayerPlanetControll : MonoBehaviour {
 				fixPlayerExpirience = 122400;
 				if(!PlayerPrefs.HasKey("boolLevel_17"))
 				{
-					PlayerPrefs.SetInt("SkillPoints",(pointsLevels+1));
+					PlayerPrefs.SetInt("SkillPoints",(++pointsLevels));
 					PlayerPrefs.SetInt("boolLevel_17", 1);
 				}
 				
@@ -841,7 +851,7 @@ public class PlayerPlanetControll : MonoBehaviour {
 				fixPlayerExpirience = 145600;
 				if(!PlayerPrefs.HasKey("boolLevel_18"))
 				{
-					PlayerPrefs.SetInt("SkillPoints",(pointsLevels+1));
+					PlayerPrefs.SetInt("SkillPoints",(++pointsLevels));
 					PlayerPrefs.SetInt("boolLevel_18", 1);
 				}
 				
@@ -854,7 +864,7 @@ public class PlayerPlanetControll : MonoBehaviour {
 				fixPlayerExpirience = 173000;
 				if(!PlayerPrefs.HasKey("boolLevel_19"))
 				{
-					PlayerPrefs.SetInt("SkillPoints",(pointsLevels+1));
+					PlayerPrefs.SetInt("SkillPoints",(++pointsLevels));
 					PlayerPrefs.SetInt("boolLevel_19", 1);
 				}
 				
@@ -867,7 +877,7 @@ public class PlayerPlanetControll : MonoBehaviour {
 				fixPlayerExpirience = 205300;
 				if(!PlayerPrefs.HasKey("boolLevel_20"))
 				{
-					PlayerPrefs.SetInt("SkillPoints",(pointsLevels+1));
+					PlayerPrefs.SetInt("SkillPoints",(++pointsLevels));
 					PlayerPrefs.SetInt("boolLevel_20", 1);
 				}
 				
@@ -880,7 +890,7 @@ public class PlayerPlanetControll : MonoBehaviour {
 				fixPlayerExpirience = 243400;
 				if(!PlayerPrefs.HasKey("boolLevel_21"))
 				{
-					PlayerPrefs.SetInt("SkillPoints",(pointsLevels+1));
+					PlayerPrefs.SetInt("SkillPoints",(++pointsLevels));
 					PlayerPrefs.SetInt("boolLevel_21", 1);
 				}
 				
@@ -893,7 +903,7 @@ public class PlayerPlanetControll : MonoBehaviour {
 				fixPlayerExpirience = 288400;
 				if(!PlayerPrefs.HasKey("boolLevel_22"))
 				{
-					PlayerPrefs.SetInt("SkillPoints",(pointsLevels+1));
+					PlayerPrefs.SetInt("SkillPoints",(++pointsLevels));
 					PlayerPrefs.SetInt("boolLevel_22", 1);
 				}
 				
@@ -906,7 +916,7 @@ public class PlayerPlanetControll : MonoBehaviour {
 				fixPlayerExpirience = 341500;
 				if(!PlayerPrefs.HasKey("boolLevel_23"))
 				{
-					PlayerPrefs.SetInt("SkillPoints",(pointsLevels+1));
+					PlayerPrefs.SetInt("SkillPoints",(++pointsLevels));
 					PlayerPrefs.SetInt("boolLevel_23", 1);
 				}
 				
@@ -919,7 +929,7 @@ public class PlayerPlanetControll : MonoBehaviour {
 				fixPlayerExpirience = 404200;
 				if(!PlayerPrefs.HasKey("boolLevel_24"))
 				{
-					PlayerPrefs.SetInt("SkillPoints",(pointsLevels+1));
+					PlayerPrefs.SetInt("SkillPoints",(++pointsLevels));
 					PlayerPrefs.SetInt("boolLevel_24", 1);
 				}
 				
@@ -932,7 +942,7 @@ public class PlayerPlanetControll : MonoBehaviour {
 				fixPlayerExpirience = 478100;
 				if(!PlayerPrefs.HasKey("boolLevel_25"))
 				{
-					PlayerPrefs.SetInt("SkillPoints",(pointsLevels+1));
+					PlayerPrefs.SetInt("SkillPoints",(++pointsLevels));
 					PlayerPrefs.SetInt("boolLevel_25", 1);
 				}
 				
@@ -945,7 +955,7 @@ public class PlayerPlanetControll : MonoBehaviour {
 				fixPlayerExpirience = 565400;
 				if(!PlayerPrefs.HasKey("boolLevel_26"))
 				{
-					PlayerPrefs.SetInt("SkillPoints",(pointsLevels+1));
+					PlayerPrefs.SetInt("SkillPoints",(++pointsLevels));
 					PlayerPrefs.SetInt("boolLevel_26", 1);
 				}
 				
@@ -958,7 +968,7 @@ public class PlayerPlanetControll : MonoBehaviour {
 				fixPlayerExpirience = 668400;
 				if(!PlayerPrefs.HasKey("boolLevel_27"))
 				{
-					PlayerPrefs.SetInt("SkillPoints",(pointsLevels+1));
+					PlayerPrefs.SetInt("SkillPoints",(++pointsLevels));
 					PlayerPrefs.SetInt("boolLevel_27", 1);
 				}
 				
@@ -973,7 +983,7 @@ public class PlayerPlanetControll : MonoBehaviour {
 				fixPlayerExpirience = 789900;
 				if(!PlayerPrefs.HasKey("boolLevel_28"))
 				{
-					PlayerPrefs.SetInt("SkillPoints",(pointsLevels+1));
+					PlayerPrefs.SetInt("SkillPoints",(++pointsLevels));
 					PlayerPrefs.SetInt("boolLevel_28", 1);
 				}
 				
@@ -1187,7 +1197,7 @@ public class PlayerPlanetControll : MonoBehaviour {
 		
 		/// <summary>
 		/// The best distance is saved only when it is beaten or equaled. The run's stars are added
-		/// to the saved total here, and RestartLevel adds them again through SaveGame.
+		/// to the saved total here, so RestartLevel does not save them again from the death screen.
 		/// </summary>
 		private void Dead()
 		{
@@ -1353,11 +1363,9 @@ public class PlayerPlanetControll : MonoBehaviour {
 				patroni = patroni+patroniRegenerate;
 				sound.PlayOneShot(ammoSound);
 				particleAmmo.Emit(15);
-				// The health clamp here leaves ammo itself unbounded, so patroni can exceed
-				// maxPatroni and the ammo bar can go past full.
-				if(health >= maxHealth)
+				if(patroni >= maxPatroni)
 				{
-					health = maxHealth;
+					patroni = maxPatroni;
 				}
 				other.gameObject.SetActive(false);	
 			}
@@ -1470,12 +1478,13 @@ public class PlayerPlanetControll : MonoBehaviour {
 		
 		public static bool isPause;
 		/// <summary>
-		/// Saves stars and experience, clears the run's values, then reloads the current scene. The
-		/// scene reload runs Start again.
+		/// Saves stars and experience unless Dead already did, clears the run's values, then reloads
+		/// the current scene. The scene reload runs Start again.
 		/// </summary>
 		private void RestartLevel()
 		{
-			SaveGame();
+			if(contextMenu != 2)
+				SaveGame();
 			longMeter = 0;
 			isPause = true;
 			curStars = 0;

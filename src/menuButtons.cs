@@ -155,7 +155,7 @@ public class menuButtons : MonoBehaviour {
             // error.
             StartCoroutine("Loading");
         }
-        if (mars) {
+        if (mars || neptune) {
             foreach (GameObject mo in menuOn) {
                 NGUITools.SetActive(mo, true);
             }
