@@ -321,10 +321,9 @@ public class PlayerPlanetControll : MonoBehaviour {
 		}
 		
 		/// <summary>
-		/// Flight only happens in play mode. With oxygen left, holding the control (or the Android up
-		/// button) lifts the player
-		/// at upper units per second, and otherwise the player falls at downer. With no oxygen, the
-		/// player always falls and the jetpack stops emitting.
+		/// Flight only happens in play mode. With oxygen left, holding the control or the Android up
+		/// button lifts the player at upper units per second, and otherwise the player falls at
+		/// downer. With no oxygen, the player always falls and the jetpack stops emitting.
 		/// </summary>
 		private void FixedUpdate()
 		{
