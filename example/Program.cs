@@ -122,9 +122,10 @@ public static class Program
 		Console.WriteLine("  panels shown: " + panels);
 		if (Application.loadedLevelName == "mainMenuNGUI") return;
 		Console.WriteLine("  state " + PlayerPlanetControll.contextMenu + ", health " + Label("HealthLabel") + " (bar " + player.healthUI.sliderValue
-			+ "), oxygen " + Label("OxyLabel") + ", ammo " + Label("AmmoLabel") + ", distance " + Scenes.Get<UILabel>("Distance").text
-			+ ", best " + Scenes.Get<UILabel>("BestDistance").text + ", stars " + Scenes.Get<UILabel>("Stars").text
-			+ ", all stars " + Scenes.Get<UILabel>("AllStars").text + ", " + Label("PlayerLevelLabel") + ", banner hidden " + AdMobAndroid.bannerHidden);
+			+ "), oxygen " + Label("OxyLabel") + ", ammo " + Label("AmmoLabel") + ", distance " + Label("Distance")
+			+ ", best " + Label("BestDistance") + ", stars " + Label("Stars")
+			+ (Scenes.Get("PausePanel").activeSelf ? ", all stars " + Label("AllStars") : "") + ", " + Label("PlayerLevelLabel")
+			+ ", banner hidden " + AdMobAndroid.bannerHidden);
 	}
 
 	static string Label(string name)
