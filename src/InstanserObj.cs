@@ -49,12 +49,15 @@ public class InstanserObj : MonoBehaviour {
 					obj[curObj].SetActive(true);
 					obj[curObj].transform.rotation = transform.rotation;
                		obj[curObj].transform.position = new Vector3(pivotPoint.position.x, (float)curPivotPointPos, pivotPoint.position.z);
+					for (int p = 0; p < obj[curObj].transform.GetChildCount(); p++) {
+						obj[curObj].transform.GetChild (p).gameObject.collider.enabled = true;
+					}
 					chastota = chastotaMax;
 				}
             }
         }
 		// Runs every physics step, reactivating all children of the current object, including ones
-		// it collected.
+		// it collected; their colliders come on again only when the object is placed.
 		for (int p = 0; p < obj[curObj].transform.GetChildCount(); p++) {
 				obj[curObj].transform.GetChild (p).gameObject.SetActive (true);
 			}

@@ -1174,10 +1174,12 @@ public class PlayerPlanetControll : MonoBehaviour {
 		/// <summary>
 		/// Death plays out in two steps. beforeDead hides the mesh and emits gore right away. After
 		/// one second Dead switches to the death menu and saves the score. dead is set before the
-		/// wait, so flight input and the joystick UI stop at once.
+		/// wait, so flight input and the joystick UI stop at once, and a later contact while dead
+		/// starts no second death.
 		/// </summary>
 		IEnumerator playerWaitDead()
 		{
+			if(dead) yield break;
 			beforeDead();
 			dead = true;
 			yield return new WaitForSeconds(1.0f);
@@ -1392,8 +1394,8 @@ public class PlayerPlanetControll : MonoBehaviour {
 			}
 			
 			// Runs after every trigger, not only damaging ones. A contact that leaves health at 0
-			// starts another death coroutine. The string form of StartCoroutine lets it be found
-			// by name.
+			// starts the death coroutine, which does nothing once the cosmonaut is dead. The string
+			// form of StartCoroutine lets it be found by name.
 			if(health <= 0)
 			{
 				StartCoroutine("playerWaitDead");

@@ -150,6 +150,15 @@ public class PlayerTests
 		Play.Frames((int)((p.pribavkaCmagnet - p.pribavkaCbrone) * 60) + 2);
 		Assert.False(Play.Shown("MagnetField"));
 		Assert.Equal(0, PlayerPlanetControll.magniteActive);
+
+		Play.Touch(p, "oxy1");
+		Engine.Frame();
+		Assert.True(Play.Shown("oxy1"));
+		Assert.False(Scenes.Get("oxy1").collider.enabled);
+		Play.Frames(4 * 60 + 3);
+		p.oxygen = 5;
+		Play.Touch(p, "oxy1");
+		Assert.Equal(5 + p.oxygenPlus, p.oxygen);
 	}
 
 	[Fact]
@@ -182,14 +191,16 @@ public class PlayerTests
 		Assert.False(Scenes.Get("CosmonautMesh").activeSelf);
 		Assert.Equal(15, p.particleKuskiPlayer.particleCount);
 		Assert.Equal(0, PlayerPlanetControll.contextMenu);
-		Play.Frames(61);
+		Play.Frames(30);
+		Play.Touch(p, "Monster0");
+		Play.Frames(31);
 		Assert.Equal(2, PlayerPlanetControll.contextMenu);
 		Engine.Frame();
 		Assert.True(Play.Shown("DeadPanel") && !Play.Shown("GameHUD"));
 		Assert.Equal(PlayerPlanetControll.longMeter, PlayerPrefs.GetFloat("bestLongScore"));
 		Assert.Equal(13, PlayerPrefs.GetInt("Stars"));
 		Assert.Equal(70, PlayerPrefs.GetInt("currentPlayerExpirience"));
-		Play.Frames(10);
+		Play.Frames(40);
 		Assert.Equal(13, PlayerPrefs.GetInt("Stars"));
 	}
 
