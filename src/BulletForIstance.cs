@@ -38,12 +38,14 @@ public class BulletForIstance : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Called by SendMessage from the health scripts on a hit. It hides the renderer and bursts 15
-	/// particles from child 0, leaving the object active.
+	/// Called by SendMessage from the health scripts on a hit. It hides the renderer, turns the
+	/// collider off so the spent bullet hits nothing more, and bursts 15 particles from child 0,
+	/// leaving the object active.
 	/// </summary>
 	void off () {
 		transform.GetChild(0).particleSystem.Emit(15);
 		gameObject.renderer.enabled = false;
+		gameObject.collider.enabled = false;
 	}
 	
 	void FixedUpdate ()

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Spawner that reuses an object only when child 1 of the current slot is inactive, meaning it is
+/// Spawner that reuses an object only when child 1 of the slot it reuses is inactive, meaning it is
 /// dead or collected.
 /// </summary>
 public class InstanserGlavar : MonoBehaviour {
@@ -50,9 +50,8 @@ public class InstanserGlavar : MonoBehaviour {
 				chastota = chastotaMax;
 				
 				
-				// Checks the slot at curObj and then advances, so the check and the spawn can land
-				// on different objects.
-				if(!obj[curObj].transform.GetChild(1).gameObject.activeSelf){
+				// Checks the slot after curObj, the one that is advanced to and spawned.
+				if(!obj[(curObj + 1) % maxObj].transform.GetChild(1).gameObject.activeSelf){
                 getPos();
 				if(curObj == (maxObj-1)){
 					curObj = 0;

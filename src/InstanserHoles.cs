@@ -41,6 +41,7 @@ public class InstanserHoles : MonoBehaviour {
 	void setPref(int cmd){
 		for (int i = 0; i < cmd; i++) {
             if (chastota <= 0) {
+                chastota = chastotaMax;
                 getPos();
 				if(curObj == (maxObj-1)){
 					curObj = 0;
@@ -51,9 +52,6 @@ public class InstanserHoles : MonoBehaviour {
 				obj[curObj].transform.rotation = transform.rotation;
                 obj[curObj].transform.position = new Vector3(pivotPoint.position.x, (float)curPivotPointPos, pivotPoint.position.z);
 				obj[curObj].gameObject.collider.enabled = true;
-               // Overwrites the random interval from getPos, so holes always respawn every
-               // chastotaMax seconds.
-               chastota = chastotaMax;
                
             }
         }

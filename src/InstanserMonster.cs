@@ -59,9 +59,9 @@ public class InstanserMonster : MonoBehaviour {
 				
 				chastota = chastotaMax;
 				
-				// The current slot is only reused when its child 1 is inactive; otherwise the
+				// The next slot is only reused when its child 1 is inactive; otherwise the
 				// countdown restarts at chastotaMax and nothing spawns.
-				if (obj[curObj].transform.GetChild(1).gameObject.activeSelf == false){
+				if (obj[(curObj + 1) % maxObj].transform.GetChild(1).gameObject.activeSelf == false){
 				
 					// getPos overwrites the chastotaMax set above with a random delay between
 					// chastotaMin and chastotaMax.

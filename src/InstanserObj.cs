@@ -40,27 +40,23 @@ public class InstanserObj : MonoBehaviour {
 		for (int i = 0; i < cmd; i++) {
             if (chastota <= 0) {
                 getPos();
-				// On a wrap, index 0 is not activated and chastota is not reset, so the spawn
-				// happens on the next tick.
 				if(curObj == (maxObj-1)){
 					curObj = 0;
 				}else{
 					curObj+=1;
+				}
 					obj[curObj].SetActive(true);
 					obj[curObj].transform.rotation = transform.rotation;
                		obj[curObj].transform.position = new Vector3(pivotPoint.position.x, (float)curPivotPointPos, pivotPoint.position.z);
+					// Placing the object shows its children again, the ones taken too, and turns
+					// their colliders back on.
 					for (int p = 0; p < obj[curObj].transform.GetChildCount(); p++) {
+						obj[curObj].transform.GetChild (p).gameObject.SetActive (true);
 						obj[curObj].transform.GetChild (p).gameObject.collider.enabled = true;
 					}
 					chastota = chastotaMax;
-				}
             }
         }
-		// Runs every physics step, reactivating all children of the current object, including ones
-		// it collected; their colliders come on again only when the object is placed.
-		for (int p = 0; p < obj[curObj].transform.GetChildCount(); p++) {
-				obj[curObj].transform.GetChild (p).gameObject.SetActive (true);
-			}
 	}
 	
 	void getPos(){

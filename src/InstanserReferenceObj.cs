@@ -54,7 +54,7 @@ public class InstanserReferenceObj : MonoBehaviour {
 			
 				if (chastota <= 0) {
 				
-				
+				chastota = chastotaMax;
 				getPos();
 				if (curObj == maxObj-1) {
 					curObj = 0;
@@ -74,9 +74,6 @@ public class InstanserReferenceObj : MonoBehaviour {
 					}
 				if (aptechka == true){
 					}
-				// Set after getPos, so every delay after the first is chastotaMax and the random
-				// value is discarded.
-				chastota = chastotaMax;
 				}
 			
 		}

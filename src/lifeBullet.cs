@@ -83,9 +83,9 @@ public class lifeBullet : MonoBehaviour {
 			// The bullet is destroyed here, while the other health scripts send it "off" instead.
 			Destroy(other.gameObject);
 		}
-		// Runs on any trigger, not only bullets, so an overlap at zero health calls DeadMonster
-		// again and awards experience again.
-		if(monsterCurHealth <= 0){
+		// Runs on any trigger, not only bullets; DeadMonster turns the collider off, so a second
+		// trigger in the same step does not award experience again.
+		if(monsterCurHealth <= 0 && gameObject.collider.enabled){
 			DeadMonster();
 			
 		}

@@ -81,7 +81,9 @@ public class lifeGlavar : MonoBehaviour {
 				other.SendMessage("off");
 			}
 		}
-		if(monsterCurHealth <= 0){
+		// DeadMonster turns the collider off, so a second trigger in the same step does not
+		// run the death again.
+		if(monsterCurHealth <= 0 && gameObject.collider.enabled){
 			DeadMonster();
 			
 		}

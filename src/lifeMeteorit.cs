@@ -82,9 +82,9 @@ public class lifeMeteorit : MonoBehaviour {
 				other.SendMessage("off");
 			}
 		}
-		// Runs on any trigger, so a later overlap after death repeats the sound, the particles and
-		// the experience reward.
-		if(monsterCurHealth <= 0){
+		// Runs on any trigger; DeadMonster turns the collider off, so a second trigger in the same
+		// step does not repeat the sound, the particles and the experience reward.
+		if(monsterCurHealth <= 0 && gameObject.collider.enabled){
 			DeadMonster();
 			
 		}

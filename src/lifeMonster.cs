@@ -80,8 +80,9 @@ public class lifeMonster : MonoBehaviour {
 				other.SendMessage("off");
 			}
 		}
-		// The collider is disabled on death, which stops further triggers from this object.
-		if(monsterCurHealth <= 0){
+		// The collider is disabled on death, which stops further triggers from this object, also
+		// a second one in the same step.
+		if(monsterCurHealth <= 0 && gameObject.collider.enabled){
 			DeadMonster();
 			
 		}

@@ -112,6 +112,8 @@ public class GameTests
 		Assert.Equal(meteor.monsterMaxHealth - 20, meteor.monsterCurHealth);
 		Assert.False(bullet.renderer.enabled);
 		Assert.Equal(15, bullet.transform.GetChild(0).particleSystem.particleCount);
+		Scenes.Contact(bullet, Scenes.Get("Meteor2"));
+		Assert.Equal(meteor.monsterMaxHealth, Scenes.Get<lifeMeteorit>("Meteor2").monsterCurHealth);
 		Engine.Frame();
 		Assert.Equal(3, GUI.drawn.Count);
 		Assert.Equal((GUI.drawn[0].rect.width - 2 * meteor.borderSize) * meteor.monsterCurHealth / meteor.monsterMaxHealth, GUI.drawn[2].rect.width, 3);

@@ -153,9 +153,9 @@ public class PlayerTests
 
 		Play.Touch(p, "oxy1");
 		Engine.Frame();
+		Assert.False(Play.Shown("oxy1"));
+		Play.Frames(8 * 60 + 3);
 		Assert.True(Play.Shown("oxy1"));
-		Assert.False(Scenes.Get("oxy1").collider.enabled);
-		Play.Frames(4 * 60 + 3);
 		p.oxygen = 5;
 		Play.Touch(p, "oxy1");
 		Assert.Equal(5 + p.oxygenPlus, p.oxygen);

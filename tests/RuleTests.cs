@@ -104,18 +104,21 @@ public class RuleTests
 	}
 
 	[Fact]
-	public void MonsterAndBossSpawnersWaitWhileTheLastOneLives()
+	public void MonsterAndBossSpawnersPlaceOnlyADeadOne()
 	{
 		Play.Level();
 		lifeGlavar boss = Scenes.Get<lifeGlavar>("Boss");
 		boss.monsterCurHealth = 50;
-		Play.Frames(60 * 11);
-		Assert.False(Scenes.Get("Monster0Alive").activeSelf);
-		Assert.Equal(50, boss.monsterCurHealth);
 		Scenes.Get("Monster1Alive").SetActive(false);
+		Scenes.Get("Monster0Alive").SetActive(true);
+		lifeMonster monster = Scenes.Get<lifeMonster>("Monster0");
+		monster.monsterCurHealth = 40;
+		Play.Frames(60 * 11);
+		Assert.Equal((40f, 50f), (monster.monsterCurHealth, boss.monsterCurHealth));
+		Scenes.Get("Monster0Alive").SetActive(false);
 		Scenes.Get("BossAlive").SetActive(false);
 		Play.Frames(60 * 11);
-		Assert.True(Scenes.Get("Monster0Alive").activeSelf);
+		Assert.Equal(monster.monsterMaxHealth, monster.monsterCurHealth);
 		Assert.Equal(boss.monsterMaxHealth, boss.monsterCurHealth);
 		Assert.True(Scenes.Get("BossAlive").activeSelf);
 	}

@@ -35,6 +35,8 @@ public class WorldTests
 		Play.Menu();
 		Engine.LoadLevel("test_Cosmo");
 		HoldMovers();
+		InstanserReferenceObj stars = Scenes.Get<InstanserReferenceObj>("StarSpawner");
+		stars.chastotaMin = 0.5f;
 		Engine.Frame();
 		foreach (string tag in Pools)
 		{
@@ -42,6 +44,12 @@ public class WorldTests
 			float y = placed.transform.position.y;
 			Assert.True(y == (int)y && y >= -4 && y < 5, tag + " " + y);
 			Assert.Equal(0, placed.transform.position.z);
+		}
+		InstanserHoles holes = Scenes.Get<InstanserHoles>("HoleSpawner");
+		foreach ((float next, float min, float max) in new[] { (stars.chastota, stars.chastotaMin, stars.chastotaMax), (holes.chastota, holes.chastotaMin, holes.chastotaMax) })
+		{
+			Assert.InRange(next, min, max);
+			Assert.NotEqual(max, next);
 		}
 		Play.Frames(125);
 		Assert.Equal(2, AtPivot("meteorit").Length);
