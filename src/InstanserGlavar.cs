@@ -28,7 +28,7 @@ public class InstanserGlavar : MonoBehaviour {
 	}
 	
 	void Awake () {
-		obj = GameObject.FindGameObjectsWithTag(""+objTag);
+		obj = GameObject.FindGameObjectsWithTag(objTag);
 	}
 	
 	void Update () {

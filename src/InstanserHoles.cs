@@ -25,7 +25,7 @@ public class InstanserHoles : MonoBehaviour {
 	}
 	
 	void Awake () {
-		obj = GameObject.FindGameObjectsWithTag(""+objTag);
+		obj = GameObject.FindGameObjectsWithTag(objTag);
 	}
 	
 	void Update(){

@@ -24,7 +24,7 @@ public class InstanserMeteorits : MonoBehaviour {
 	}
 	
 	void Awake () {
-        obj = GameObject.FindGameObjectsWithTag(""+text);
+        obj = GameObject.FindGameObjectsWithTag(text);
 	}
 	
 	void Update () {

@@ -35,7 +35,7 @@ public class InstanserMonster : MonoBehaviour {
 	// Use this for initialization
 	void Awake () {
 		// Awake runs before Start, so the pool is filled here and Start can read its length.
-		obj = GameObject.FindGameObjectsWithTag(""+objTag);
+		obj = GameObject.FindGameObjectsWithTag(objTag);
 	}
 	// Update is called once per frame
 	void Update () {

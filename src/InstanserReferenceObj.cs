@@ -33,7 +33,7 @@ public class InstanserReferenceObj : MonoBehaviour {
 	
 	// Use this for initialization
 	void Awake () {
-		obj = GameObject.FindGameObjectsWithTag(""+objTag);
+		obj = GameObject.FindGameObjectsWithTag(objTag);
 	}
 	// Update is called once per frame
 	void Update () {

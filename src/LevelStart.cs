@@ -19,7 +19,7 @@ public class LevelStart : MonoBehaviour {
 	/// Private, so it runs only when called by name. levelName must name a scene in the build.
 	/// </summary>
 	void StartLevel(){
-		Debug.Log(""+levelName);
+		Debug.Log(levelName);
 		Application.LoadLevel(levelName);
 	}
 }

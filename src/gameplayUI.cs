@@ -99,7 +99,7 @@ public class gameplayUI : MonoBehaviour {
 		if(togleSound){
 			// The key name comes from valriableSave. An unset key reads as 0, so goFalse shows and
 			// goTrue hides until the player first toggles.
-			valueButton = PlayerPrefs.GetInt("" + valriableSave);
+			valueButton = PlayerPrefs.GetInt(valriableSave);
 			if(valueButton == 0){
 				foreach(GameObject go in goTrue){
 					NGUITools.SetActive( go, false );
@@ -118,7 +118,7 @@ public class gameplayUI : MonoBehaviour {
 		}
 		// Same logic as togleSound. Only the key given in valriableSave differs.
 		if(togleMusic){
-			valueButton = PlayerPrefs.GetInt("" + valriableSave);
+			valueButton = PlayerPrefs.GetInt(valriableSave);
 			if(valueButton == 0){
 				foreach(GameObject go in goTrue){
 					NGUITools.SetActive( go, false );
@@ -253,22 +253,22 @@ public class gameplayUI : MonoBehaviour {
 		if(restart){
 			// The flag is static, so it survives the reload of the current scene.
 			PlayerPlanetControll.restartLevel = true;
-			Application.LoadLevel("" + Application.loadedLevelName);
+			Application.LoadLevel(Application.loadedLevelName);
 		}
 		if(togleSound){
 			// valueButton holds the value read in the last Update. 0 becomes 1, and any other
 			// value becomes 0.
 			if(valueButton == 0){
-				PlayerPrefs.SetInt("" + valriableSave, 1);
+				PlayerPrefs.SetInt(valriableSave, 1);
 			}else{
-				PlayerPrefs.SetInt("" + valriableSave, 0);
+				PlayerPrefs.SetInt(valriableSave, 0);
 			}
 		}
 		if(togleMusic){
 			if(valueButton == 0){
-				PlayerPrefs.SetInt("" + valriableSave, 1);
+				PlayerPrefs.SetInt(valriableSave, 1);
 			}else{
-				PlayerPrefs.SetInt("" + valriableSave, 0);
+				PlayerPrefs.SetInt(valriableSave, 0);
 			}
 		}
 		if(shop){
