@@ -60,7 +60,7 @@ public class InstanserGlavar : MonoBehaviour {
 				}
                 obj[curObj].SetActive(true);
 				obj[curObj].transform.rotation = transform.rotation;
-                obj[curObj].transform.position = new Vector3(pivotPoint.position.x, (float)curPivotPointPos, pivotPoint.position.z);
+                obj[curObj].transform.position = new Vector3(pivotPoint.position.x, curPivotPointPos, pivotPoint.position.z);
 					if(fuel){
 						obj[curObj].gameObject.collider.enabled = true;
 					}

@@ -52,7 +52,7 @@ public class InstanserMeteorits : MonoBehaviour {
 				}
                 obj[curObj].SetActive(true);
 				obj[curObj].transform.rotation = transform.rotation;
-                obj[curObj].transform.position = new Vector3(pivotPoint.position.x, (float)curPivotPointPos, pivotPoint.position.z);
+                obj[curObj].transform.position = new Vector3(pivotPoint.position.x, curPivotPointPos, pivotPoint.position.z);
 				// Resets health and the child and collider that the death handler switched off, so
 				// the reused object can be hit again.
 				obj[curObj].transform.gameObject.SendMessage("monstrHeatlh");

@@ -47,7 +47,7 @@ public class InstanserObj : MonoBehaviour {
 				}
 					obj[curObj].SetActive(true);
 					obj[curObj].transform.rotation = transform.rotation;
-               		obj[curObj].transform.position = new Vector3(pivotPoint.position.x, (float)curPivotPointPos, pivotPoint.position.z);
+               		obj[curObj].transform.position = new Vector3(pivotPoint.position.x, curPivotPointPos, pivotPoint.position.z);
 					// Placing the object shows its children again, the ones taken too, and turns
 					// their colliders back on.
 					for (int p = 0; p < obj[curObj].transform.GetChildCount(); p++) {

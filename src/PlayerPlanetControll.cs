@@ -1022,9 +1022,9 @@ public class PlayerPlanetControll : MonoBehaviour {
 		{
 			levelLabel.text = "Level "+currentPlayerLevel;
 			// Progress within the current level, from 0 to 1. For example, experience 800 at level
-			// 2 (fix 500, need 1200) gives (800-500)/(1200-500), about 0.43. The float casts on
-			// the divisor keep it from being integer division.
-			expBarSlider.sliderValue = 1*(currentPlayerExpirience-fixPlayerExpirience)/((float)needPlayerExpirience-(float)fixPlayerExpirience);
+			// 2 (fix 500, need 1200) gives (800-500)/(1200-500), about 0.43. The float cast in
+			// the divisor keeps it from being integer division.
+			expBarSlider.sliderValue = (currentPlayerExpirience-fixPlayerExpirience)/((float)needPlayerExpirience-fixPlayerExpirience);
 			
 			// Kill counts are saved every frame while any menu is open, and loaded back in Start.
 			if(contextMenu != 0)
@@ -1090,10 +1090,10 @@ public class PlayerPlanetControll : MonoBehaviour {
 		 		
 				
 				labelHealth.text = ""+health;
-				healthUI.sliderValue = 1.0f*health/maxHealth;
+				healthUI.sliderValue = health/maxHealth;
 				
 				labelOxy.text = ""+Mathf.RoundToInt(oxygen);
-				oxyUI.sliderValue = 1.0f*oxygen/maxOxygen;
+				oxyUI.sliderValue = oxygen/maxOxygen;
 				
 				labelPatroni.text = ""+patroni;
 				patroniUI.sliderValue = 1.0f*patroni/maxPatroni;
@@ -1166,7 +1166,7 @@ public class PlayerPlanetControll : MonoBehaviour {
 					longMeter = longMeter + Time.deltaTime;
 					if(oxygen > 0)
 					{
-						oxygen = oxygen - (Time.deltaTime*1);
+						oxygen = oxygen - Time.deltaTime;
 					}
 				}				
 		}

@@ -63,9 +63,9 @@ public class gameplayUI : MonoBehaviour {
 			levelLabel.text = "LV " + PlayerPlanetControll.currentPlayerLevel;
 		}
 		if(expBars){
-			// The float casts keep the ratio fractional. With fix 100, need 200 and current 150
+			// The float cast keeps the ratio fractional. With fix 100, need 200 and current 150
 			// the bar reads (150-100)/(200-100) = 0.5.
-			expBarSlider.sliderValue = 1*(PlayerPlanetControll.currentPlayerExpirience-PlayerPlanetControll.fixPlayerExpirience)/((float)PlayerPlanetControll.needPlayerExpirience - (float)PlayerPlanetControll.fixPlayerExpirience);
+			expBarSlider.sliderValue = (PlayerPlanetControll.currentPlayerExpirience-PlayerPlanetControll.fixPlayerExpirience)/((float)PlayerPlanetControll.needPlayerExpirience - PlayerPlanetControll.fixPlayerExpirience);
 		}
 		
 		if(musicSource){
