@@ -62,10 +62,10 @@ public class InstanserGlavar : MonoBehaviour {
 				obj[curObj].transform.rotation = transform.rotation;
                 obj[curObj].transform.position = new Vector3(pivotPoint.position.x, curPivotPointPos, pivotPoint.position.z);
 					if(fuel){
-						obj[curObj].gameObject.collider.enabled = true;
+						obj[curObj].collider.enabled = true;
 					}
 					if(monster){
-						obj[curObj].gameObject.collider.enabled = true;
+						obj[curObj].collider.enabled = true;
 						obj[curObj].transform.GetChild(1).gameObject.SetActive(true);
 						obj[curObj].transform.GetChild(4).SendMessage("ogonbTrue");
 						obj[curObj].transform.SendMessage("MonsterNew");

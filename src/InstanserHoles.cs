@@ -51,7 +51,7 @@ public class InstanserHoles : MonoBehaviour {
                 obj[curObj].SetActive(true);
 				obj[curObj].transform.rotation = transform.rotation;
                 obj[curObj].transform.position = new Vector3(pivotPoint.position.x, curPivotPointPos, pivotPoint.position.z);
-				obj[curObj].gameObject.collider.enabled = true;
+				obj[curObj].collider.enabled = true;
                
             }
         }

@@ -55,9 +55,9 @@ public class InstanserMeteorits : MonoBehaviour {
                 obj[curObj].transform.position = new Vector3(pivotPoint.position.x, curPivotPointPos, pivotPoint.position.z);
 				// Resets health and the child and collider that the death handler switched off, so
 				// the reused object can be hit again.
-				obj[curObj].transform.gameObject.SendMessage("monstrHeatlh");
+				obj[curObj].SendMessage("monstrHeatlh");
 				obj[curObj].transform.GetChild(2).gameObject.SetActive(true);
-                obj[curObj].gameObject.collider.enabled = true;
+                obj[curObj].collider.enabled = true;
                 chastota = chastotaMax;
                
             }

@@ -81,17 +81,17 @@ public class InstanserMonster : MonoBehaviour {
 				
 				
 				if (fuel == true){
-						obj[curObj].gameObject.collider.enabled = true;
+						obj[curObj].collider.enabled = true;
 				}
 				
 				if (monster == true){
-						obj[curObj].gameObject.collider.enabled = true;
+						obj[curObj].collider.enabled = true;
 						obj[curObj].transform.GetChild(1).gameObject.SetActive (true);
 						// SendMessage throws no error if child 4 has no receiver, but GetChild
 						// throws if that child is missing.
 						obj[curObj].transform.GetChild(4).SendMessage ("ogonbTrue");
 					
-						obj[curObj].transform.gameObject.SendMessage ("MonsterNew");
+						obj[curObj].SendMessage ("MonsterNew");
 				}
 				}
 			

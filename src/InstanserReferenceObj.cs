@@ -70,7 +70,7 @@ public class InstanserReferenceObj : MonoBehaviour {
 				
 				
 				if (fuel == true){
-						obj[curObj].gameObject.collider.enabled = true;
+						obj[curObj].collider.enabled = true;
 					}
 				if (aptechka == true){
 					}

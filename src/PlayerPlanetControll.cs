@@ -196,11 +196,11 @@ public class PlayerPlanetControll : MonoBehaviour {
 			{
 				if(contextMenu == 7)
 				{
-					colliderLoto.gameObject.SetActive(false);
+					colliderLoto.SetActive(false);
 					animLoto.Play();
 					for(int i = 0; i <= 4; i++)
 					{
-						cardsLoto[i].gameObject.SetActive(true);
+						cardsLoto[i].SetActive(true);
 						lotoActivate = 1;
 					}
 				}
@@ -1147,7 +1147,7 @@ public class PlayerPlanetControll : MonoBehaviour {
 				{
 					timBron();
 				}
-				else bronya.gameObject.SetActive(false);
+				else bronya.SetActive(false);
 				
 				if(magnetTimer >= 0)
 				{
@@ -1156,7 +1156,7 @@ public class PlayerPlanetControll : MonoBehaviour {
 				else 
 				{
 					magniteActive = 0;
-					magnetGo.gameObject.SetActive(false);	
+					magnetGo.SetActive(false);	
 				}
 				
 				// Distance is measured in seconds spent in play. Oxygen drains one unit per second
@@ -1190,7 +1190,7 @@ public class PlayerPlanetControll : MonoBehaviour {
 		{
 			particleBloodPlayer.Emit(15);
 			particleKuskiPlayer.Emit(15);
-			cosmonautMesh.gameObject.SetActive(false);
+			cosmonautMesh.SetActive(false);
 			dead = true;
 		}
 		
@@ -1306,7 +1306,7 @@ public class PlayerPlanetControll : MonoBehaviour {
 				{
 					magniteActive = 1;
 					magnetParticle.Emit(15);
-					magnetGo.gameObject.SetActive(true);
+					magnetGo.SetActive(true);
 					magnetTimer = pribavkaCmagnet;
 					other.gameObject.SetActive(false);
 				}
@@ -1437,7 +1437,7 @@ public class PlayerPlanetControll : MonoBehaviour {
 				if(bronyaTimer >= 0)
 				{
 					particleBronya.Emit(15);
-					bronya.gameObject.SetActive(true);
+					bronya.SetActive(true);
 					bronyaTimer = pribavkaCbrone;
 					other.gameObject.SetActive(false);
 				}

@@ -63,9 +63,9 @@ public class instanserPrefabs : MonoBehaviour {
 				
 						// Resets health and re-enables child 2 and the collider for the reused
 						// object.
-						obj[curObj].transform.gameObject.SendMessage ("monstrHeatlh");
+						obj[curObj].SendMessage ("monstrHeatlh");
 						obj[curObj].transform.GetChild (2).gameObject.SetActive (true);
-						obj[curObj].gameObject.collider.enabled = true;
+						obj[curObj].collider.enabled = true;
 				chastota = chastotaMax;
 				}
 			
