@@ -1057,15 +1057,12 @@ public class PlayerPlanetControll : MonoBehaviour {
 						}
 					}
 					
-		 			if(Input.GetKeyUp(KeyCode.Escape))
-		 			{
-		 				foreach(GameObject obj in context_Naviki)
-						NGUITools.SetActive(obj, false);
-						
-		 				foreach(GameObject obj in context_shop)
-						NGUITools.SetActive(obj, false);
-		 				popUpMenu = false;
-		 			}
+		 			foreach(GameObject obj in context_Naviki)
+					NGUITools.SetActive(obj, false);
+					
+		 			foreach(GameObject obj in context_shop)
+					NGUITools.SetActive(obj, false);
+		 			popUpMenu = false;
 		 			
 			 	}
 			 	

@@ -76,10 +76,7 @@ public class lifeGlavar : MonoBehaviour {
 		if(other.gameObject.tag == "bullet"){
 			show = true;
 			monsterCurHealth = monsterCurHealth - 20f;
-			// This repeats the outer tag test, so it is always true at this point.
-			if(other.tag == "bullet"){
-				other.SendMessage("off");
-			}
+			other.SendMessage("off");
 		}
 		// DeadMonster turns the collider off, so a second trigger in the same step does not
 		// run the death again.

@@ -77,10 +77,7 @@ public class lifeMeteorit : MonoBehaviour {
 		if(other.gameObject.tag == "bullet"){
 			show = true;
 			monsterCurHealth = monsterCurHealth - 20f;
-			// This repeats the outer tag test, so it is always true at this point.
-			if(other.tag == "bullet"){
-				other.SendMessage("off");
-			}
+			other.SendMessage("off");
 		}
 		// Runs on any trigger; DeadMonster turns the collider off, so a second trigger in the same
 		// step does not repeat the sound, the particles and the experience reward.

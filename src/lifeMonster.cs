@@ -76,9 +76,7 @@ public class lifeMonster : MonoBehaviour {
 		if(other.gameObject.tag == "bullet"){
 			show = true;
 			monsterCurHealth = monsterCurHealth - 20f;
-			if(other.tag == "bullet"){
-				other.SendMessage("off");
-			}
+			other.SendMessage("off");
 		}
 		// The collider is disabled on death, which stops further triggers from this object, also
 		// a second one in the same step.
