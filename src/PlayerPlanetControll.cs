@@ -348,7 +348,6 @@ public class PlayerPlanetControll : MonoBehaviour {
 			else
 			{
 				transform.Translate(Vector3.down * Time.deltaTime * downer);
-				jetpack.startLifetime = 0.3f;
 				jetpack.startLifetime = 0;
 			}
 			}
