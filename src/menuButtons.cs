@@ -70,8 +70,8 @@ public class menuButtons : MonoBehaviour {
             }
         }
 		if(backAbout){
-			GameObject[] about = GameObject.FindGameObjectsWithTag("aboutUI");
-			foreach(GameObject m in about){
+			GameObject[] aboutUI = GameObject.FindGameObjectsWithTag("aboutUI");
+			foreach(GameObject m in aboutUI){
 				NGUITools.SetActive(m,false);
 			}
 			foreach(GameObject mo in menuOn){
@@ -110,8 +110,8 @@ public class menuButtons : MonoBehaviour {
         }
         if (BackOptions) {
             GameObject[] settingsUI = GameObject.FindGameObjectsWithTag("settingsUI");
-            foreach (GameObject von in settingsUI) {
-                NGUITools.SetActive(von, false);
+            foreach (GameObject m in settingsUI) {
+                NGUITools.SetActive(m, false);
             }
             foreach (GameObject mo in menuOn) {
                 NGUITools.SetActive(mo, true);
@@ -119,16 +119,16 @@ public class menuButtons : MonoBehaviour {
         }
         if (BackScores) {
             GameObject[] scoresUI = GameObject.FindGameObjectsWithTag("scoresUI");
-            foreach (GameObject von in scoresUI) {
-                NGUITools.SetActive(von, false);
+            foreach (GameObject m in scoresUI) {
+                NGUITools.SetActive(m, false);
             }
             foreach (GameObject mo in menuOn) {
                 NGUITools.SetActive(mo, true);
             }
         }
         if (BackHelp) {
-            GameObject[] about = GameObject.FindGameObjectsWithTag("helpUI");
-            foreach (GameObject m in about) {
+            GameObject[] helpUI = GameObject.FindGameObjectsWithTag("helpUI");
+            foreach (GameObject m in helpUI) {
                 NGUITools.SetActive(m, false);
             }
             foreach (GameObject mo in menuOn) {
@@ -137,8 +137,8 @@ public class menuButtons : MonoBehaviour {
         }
         if (BackChooseMap) {
             GameObject[] shooseMapUI = GameObject.FindGameObjectsWithTag("shooseMapUI");
-            foreach (GameObject von in shooseMapUI) {
-                NGUITools.SetActive(von, false);
+            foreach (GameObject m in shooseMapUI) {
+                NGUITools.SetActive(m, false);
             }
             foreach (GameObject mo in menuOn) {
                 NGUITools.SetActive(mo, true);
