@@ -68,7 +68,7 @@ public class InstanserGlavar : MonoBehaviour {
 						obj[curObj].collider.enabled = true;
 						obj[curObj].transform.GetChild(1).gameObject.SetActive(true);
 						obj[curObj].transform.GetChild(4).SendMessage("ogonbTrue");
-						obj[curObj].transform.SendMessage("MonsterNew");
+						obj[curObj].SendMessage("MonsterNew");
 					}
                }
             }
